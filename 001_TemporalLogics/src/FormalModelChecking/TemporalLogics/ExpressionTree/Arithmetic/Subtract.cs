@@ -1,0 +1,37 @@
+using System;
+using ZetaModelChecker.TemporalLogics.Arithmetic.Transformers;
+using ZetaModelChecker.TemporalLogics.Common.ExpressionTree;
+using ZetaModelChecker.TemporalLogics.Common.Transformers;
+
+namespace ZetaModelChecker.TemporalLogics.Arithmetic.ExpressionTree
+{
+	public sealed class Subtract : BinaryOperator
+	{
+		public Subtract(Expression leftOperand, Expression rightOperand)
+			: base(leftOperand, rightOperand)
+		{
+		}
+
+		public override String Name { get { return "Subtract"; } }
+		public override Int32 Precedence { get { return PrecedenceConstants.SubtractPrecedence; } }
+		public override String DefaultSymbol { get { return "-"; } }
+
+		public override BinaryOperator NewInstance(Expression leftOperand, Expression rightOperand)
+		{
+			return new Subtract(leftOperand, rightOperand);
+		}
+
+		public TResult Accept<TResult>(IArithmeticVisitor<TResult> visitor)
+		{
+			return visitor.Visit(this);
+		}
+
+		public override TResult Accept<TResult>(IExpressionVisitor<TResult> visitor)
+		{
+			var arithmeticVisitor = visitor as IArithmeticVisitor<TResult>;
+			if (arithmeticVisitor != null) return Accept(arithmeticVisitor);
+
+			return visitor.Visit(this as BinaryOperator);
+		}
+	}
+}

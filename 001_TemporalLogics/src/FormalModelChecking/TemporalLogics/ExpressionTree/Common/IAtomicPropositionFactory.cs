@@ -1,0 +1,7 @@
+namespace ZetaModelChecker.TemporalLogics.Common.ExpressionTree
+{
+	public interface IAtomicPropositionFactory
+	{
+		AtomicProposition Create(string token);
+	}
+}

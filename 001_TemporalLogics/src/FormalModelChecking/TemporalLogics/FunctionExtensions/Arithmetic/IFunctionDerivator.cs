@@ -1,0 +1,13 @@
+using System;
+using ZetaModelChecker.TemporalLogics.Arithmetic.ExpressionTree;
+using ZetaModelChecker.TemporalLogics.Arithmetic.Transformers;
+using ZetaModelChecker.TemporalLogics.Common.ExpressionTree;
+
+namespace ZetaModelChecker.TemporalLogics.Arithmetic.FunctionExtensions
+{
+	public interface IFunctionDerivator : IFunctionExtension
+	{
+		Boolean CanDerivateFunctionType(Type functionType);
+		Expression DerivateFunction(Function function, DerivateExpressionVisitor visitor);
+	}
+}

@@ -1,0 +1,7 @@
+namespace ZetaModelChecker.TemporalLogics.Arithmetic.FunctionExtensions
+{
+	public interface IFunctionExtension
+	{
+		string ExtensionName { get; }
+	}
+}

@@ -1,0 +1,10 @@
+namespace ZetaModelChecker.TemporalLogics.Arithmetic.FunctionExtensions
+{
+    public class HighPrecisionLogExtensions : LogExtensions
+    {
+        public HighPrecisionLogExtensions()
+            : base()
+        {
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+using ZetaModelChecker.TemporalLogics.Common.ExpressionTree;
+using ZetaModelChecker.TemporalLogics.LTL.ExpressionTree;
+
+namespace ZetaModelChecker.TemporalLogics.LTL.Transformers {
+    public class NegateRecursively : Boolean.Transformers.NegateRecursively, ILtlVisitor<Expression> {
+        public Expression Visit(Next expression) {
+            return new Next(expression.Operand.Accept(this), !expression.Weak);
+        }
+
+        public Expression Visit(Future expression) {
+            return new Globally(expression.Operand.Accept(this));
+        }
+
+        public Expression Visit(Globally expression) {
+            return new Future(expression.Operand.Accept(this));
+        }
+
+        public Expression Visit(Until expression) {
+            return new Release(expression.LeftOperand.Accept(this), expression.RightOperand.Accept(this));
+        }
+
+        public Expression Visit(Release expression) {
+            return new Until(expression.LeftOperand.Accept(this), expression.RightOperand.Accept(this));
+        }
+    }
+}

@@ -1,0 +1,50 @@
+using System;
+
+namespace ZetaModelChecker.DecisionDiagrams.SDD
+{
+    public class SDDTerminalNode : DD.DDNode<SDDEdge>
+    {
+        private bool data;
+
+        public SDDTerminalNode(SDDTerminalLevel level, bool data)
+        {
+            this.Level = level;
+            this.data = data;
+            this.IsCheckedIn = true;
+        }
+
+        public bool Data
+        {
+            get
+            {
+                return data;
+            }
+        }
+
+        public override bool IsTerminal
+        {
+            get
+            {
+                return true;
+            }
+        }
+
+        public override bool Equals(object obj)
+        {
+            if (!this.data && obj == null)
+            {
+                return true;
+            }
+            return base.Equals(obj);
+        }
+
+        public override int GetHashCode()
+        {
+            if (!this.Data)
+            {
+                return 0;
+            }
+            return base.GetHashCode();
+        }
+    }
+}
