@@ -900,6 +900,6 @@ namespace ZetaModelChecker.TemporalLogics.Arithmetic.Transformers
 
         private readonly static Dictionary<string, int> emptyInts = new Dictionary<string, int>(1);
         private readonly static Dictionary<string, double> emptyDoubles = new Dictionary<string, double>(1);
-        private readonly static Lazy<IFunctionEvaluator[]> defaultFunctionEvaluators = new Lazy<IFunctionEvaluator[]>(() => new[] { CosExtensions.Instance, SinExtensions.Instance, LogExtensions.Instance, ExpExtensions.Instance }, true);
+        private readonly static Lazy<IFunctionEvaluator[]> defaultFunctionEvaluators = new Lazy<IFunctionEvaluator[]>(() => new IFunctionEvaluator[] { CosExtensions.Instance, SinExtensions.Instance, LogExtensions.Instance, ExpExtensions.Instance }, true);
     }
 }

@@ -33,5 +33,15 @@ namespace ZetaModelChecker.TemporalLogics.Arithmetic.ExpressionTree
 
 			return visitor.Visit(this as BinaryOperator);
 		}
+
+		protected override bool Equals(BinaryOperator other)
+		{
+			return NonCommutativeEquals(other);
+		}
+
+		public override int GetHashCode()
+		{
+			return NonCommutativeHashCode();
+		}
 	}
 }

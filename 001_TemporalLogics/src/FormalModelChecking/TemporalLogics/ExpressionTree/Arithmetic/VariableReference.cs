@@ -31,7 +31,7 @@ namespace ZetaModelChecker.TemporalLogics.Arithmetic.ExpressionTree
 
 		public sealed override String ToString() { return name; }
 
-		public sealed override Boolean Equals(Object obj)
+		public sealed override bool Equals(Object obj)
 		{
 			if (obj == null) return false;
 			if (ReferenceEquals(this, obj)) return true;
@@ -48,6 +48,6 @@ namespace ZetaModelChecker.TemporalLogics.Arithmetic.ExpressionTree
 			return new VariableReference(newName ?? name);
 		}
 
-		public override Boolean ContainsVariable(String variableName) { return Name == variableName; }
+		public override bool ContainsVariable(String variableName) { return Name == variableName; }
 	}
 }

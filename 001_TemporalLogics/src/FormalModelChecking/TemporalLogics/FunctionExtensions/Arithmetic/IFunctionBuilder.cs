@@ -7,7 +7,7 @@ namespace ZetaModelChecker.TemporalLogics.Arithmetic.FunctionExtensions
 {
 	public interface IFunctionBuilder : IFunctionExtension
 	{
-		Boolean CanBuildFunction(String name, Int32 numberOfParameters);
+		bool CanBuildFunction(String name, Int32 numberOfParameters);
 		Expression BuildFunction(ArithmeticExpressionParser.FunctionContext functionContext, ArithmeticParser parser);
 	}
 }

@@ -8,7 +8,7 @@ namespace ZetaModelChecker.TemporalLogics.Arithmetic.FunctionExtensions
 {
 	public interface IFunctionCompiler : IFunctionExtension
 	{
-		Boolean CanCompileFunctionType(Type functionType);
+		bool CanCompileFunctionType(Type functionType);
 		KeyValuePair<Expression, ResultType> CompileFunction(Function function, DotNetExpressionCompiler compiler);
 	}
 }

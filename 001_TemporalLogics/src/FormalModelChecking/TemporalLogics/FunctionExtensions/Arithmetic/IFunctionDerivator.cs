@@ -7,7 +7,7 @@ namespace ZetaModelChecker.TemporalLogics.Arithmetic.FunctionExtensions
 {
 	public interface IFunctionDerivator : IFunctionExtension
 	{
-		Boolean CanDerivateFunctionType(Type functionType);
+		bool CanDerivateFunctionType(Type functionType);
 		Expression DerivateFunction(Function function, DerivateExpressionVisitor visitor);
 	}
 }

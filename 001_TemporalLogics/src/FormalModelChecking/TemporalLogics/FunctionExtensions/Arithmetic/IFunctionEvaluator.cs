@@ -7,7 +7,7 @@ namespace ZetaModelChecker.TemporalLogics.Arithmetic.FunctionExtensions
 {
 	public interface IFunctionEvaluator : IFunctionExtension
 	{
-		Boolean CanEvaluateFunctionType(Type functionType);
+		bool CanEvaluateFunctionType(Type functionType);
 		Expression EvaluateFunction(Function function, EvaluateConstantExpressionsVisitor visitor);
 	}
 }

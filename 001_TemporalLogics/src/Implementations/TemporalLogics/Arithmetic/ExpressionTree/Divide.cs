@@ -45,5 +45,15 @@ namespace ZetaModelChecker.TemporalLogics.Arithmetic.ExpressionTree
             }
             return visitor.Visit(this);
         }
+
+        protected override bool Equals(BinaryOperator other)
+        {
+            return NonCommutativeEquals(other);
+        }
+
+        public override int GetHashCode()
+        {
+            return NonCommutativeHashCode();
+        }
     }
 }

@@ -12,7 +12,7 @@ namespace ZetaModelChecker.TemporalLogics.Arithmetic.ExpressionTree
         private readonly string name;
 
         /// <param name="parameters">The parameters (will not be copied, so take care of side-effects)</param>
-        public Function(string name, Expression[] parameters)
+        public Function(string name, params Expression[] parameters)
         {
             this.name = name;
             this.Parameters = parameters;
@@ -79,7 +79,7 @@ namespace ZetaModelChecker.TemporalLogics.Arithmetic.ExpressionTree
             return visitor.Visit(this);
         }
 
-        public virtual Function NewInstance(Expression[] parameters)
+        public virtual Function NewInstance(params Expression[] parameters)
         {
             return new Function(name, parameters);
         }

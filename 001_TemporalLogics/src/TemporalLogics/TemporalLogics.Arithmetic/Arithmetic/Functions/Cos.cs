@@ -1,6 +1,4 @@
 using System;
-using ZetaModelChecker.Core.Parser;
-using ZetaModelChecker.TemporalLogics.Arithmetic.Transformers.Verifier;
 using ZetaModelChecker.TemporalLogics.Common.ExpressionTree;
 using ZetaModelChecker.TemporalLogics.Arithmetic.ExpressionTree;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using ZetaModelChecker.Core.Parser;
 using ZetaModelChecker.TemporalLogics.Arithmetic.ExpressionTree;
 using ZetaModelChecker.TemporalLogics.Arithmetic.FunctionExtensions;
 
@@ -283,6 +282,11 @@ namespace ZetaModelChecker.TemporalLogics.Arithmetic.Transformers.Compiler
         public override KeyValuePair<Expression, ResultType> Visit(ConstantDoubleValue expression)
         {
             return Expression.Constant(expression.GetDoubleValue(), typeof (double)).DoubleResult();
+        }
+
+        public override KeyValuePair<Expression, ResultType> Visit(ConstantBigNumberValue expression)
+        {
+            return Expression.Constant(expression.GetDoubleValue(), typeof(double)).DoubleResult();
         }
 
         public override KeyValuePair<Expression, ResultType> Visit(ConstantEulersNumber expression)
