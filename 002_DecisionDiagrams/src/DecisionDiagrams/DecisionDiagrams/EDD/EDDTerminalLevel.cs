@@ -6,6 +6,10 @@ namespace ZetaModelChecker.DecisionDiagrams.EDD
 {
       public class EDDTerminalLevel : EDDLevel
       {
+            private EDDTerminalNode terminalOneNode;
+
+            private EDDTerminalNode terminalZeroNode;
+
             public EDDTerminalLevel(EDDGraph parentGraph) : base(parentGraph)
             {
                   levelNumber = 0;

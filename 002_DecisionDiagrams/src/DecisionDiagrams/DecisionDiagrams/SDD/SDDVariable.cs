@@ -118,10 +118,10 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
                     // If level in hierarchy is bigger than one, then make an SDD intersection
                     // else do a MDD intersect.
                     if (ParentSddGraph.LevelInHierarchy > 1) {
-                        DDNode<SDDEdge> intersectionResult = node1Edges[edge1Index].SDDLabelNode.Level.Intersect(node1Edges[edge1Index].SDDLabelNode, node2Edges[edge2Index].SDDLabelNode);
-                        if (intersectionResult != intersectionResult.Level.ParentSddGraph.TerminalSddLevel.TerminalZero) {
+                        DDNode<SDDEdge> intersectionResult = ((SDDLevel)node1Edges[edge1Index].SDDLabelNode.Level).Intersect(node1Edges[edge1Index].SDDLabelNode, node2Edges[edge2Index].SDDLabelNode);
+                        if (intersectionResult != ((SDDLevel)intersectionResult.Level).ParentSddGraph.TerminalSddLevel.TerminalZero) {
                             DDNode<SDDEdge> SDDResult = LowerSddLevel.Intersect(node1Edges[edge1Index].Node, node2Edges[edge2Index].Node);
-                            if (SDDResult != SDDResult.Level.ParentSddGraph.TerminalSddLevel.TerminalZero) {
+                            if (SDDResult != ((SDDLevel)SDDResult.Level).ParentSddGraph.TerminalSddLevel.TerminalZero) {
                                 SDDEdge resultEdge = SDDEdge.Create(SDDResult, intersectionResult);
                                 // Adding new edge to the list of the edges.
                                 bool edgeInserted = false;
@@ -130,7 +130,7 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
                                     // If we found such then make the union of the edges, othervise add a new edge to
                                     // the list.
                                     if (edges[ediE].Node == resultEdge.Node) {
-                                        edges[ediE] = SDDEdge.Create(edges[ediE].Node, edges[ediE].SDDLabelNode.Level.Union(edges[ediE].SDDLabelNode, resultEdge.SDDLabelNode));
+                                        edges[ediE] = SDDEdge.Create(edges[ediE].Node, ((SDDLevel)edges[ediE].SDDLabelNode.Level).Union(edges[ediE].SDDLabelNode, resultEdge.SDDLabelNode));
                                         edgeInserted = true;
                                         break;
                                     }
@@ -141,15 +141,15 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
                             }
                         }
                     } else {
-                        DDNode<MDDEdge> intersectionResult = node1Edges[edge1Index].MDDLabelNode.Level.Intersect(node1Edges[edge1Index].MDDLabelNode, node2Edges[edge2Index].MDDLabelNode);
-                        if (intersectionResult != intersectionResult.Level.ParentMddGraph.TerminalMddLevel.TerminalZero) {
+                        DDNode<MDDEdge> intersectionResult = ((MDDLevel)node1Edges[edge1Index].MDDLabelNode.Level).Intersect(node1Edges[edge1Index].MDDLabelNode, node2Edges[edge2Index].MDDLabelNode);
+                        if (intersectionResult != ((MDDLevel)intersectionResult.Level).ParentMddGraph.TerminalMddLevel.TerminalZero) {
                             DDNode<SDDEdge> SDDResult = LowerSddLevel.Intersect(node1Edges[edge1Index].Node, node2Edges[edge2Index].Node);
-                            if (SDDResult != SDDResult.Level.ParentSddGraph.TerminalSddLevel.TerminalZero) {
+                            if (SDDResult != ((SDDLevel)SDDResult.Level).ParentSddGraph.TerminalSddLevel.TerminalZero) {
                                 SDDEdge resultEdge = SDDEdge.Create(SDDResult, intersectionResult);
                                 bool edgeInserted = false;
                                 for (int ediE = 0; ediE < edges.Count && !edgeInserted; ediE++) {
                                     if (edges[ediE].Node == resultEdge.Node) {
-                                        edges[ediE] = SDDEdge.Create(edges[ediE].Node, edges[ediE].MDDLabelNode.Level.Union(edges[ediE].MDDLabelNode, resultEdge.MDDLabelNode));
+                                        edges[ediE] = SDDEdge.Create(edges[ediE].Node, ((MDDLevel)edges[ediE].MDDLabelNode.Level).Union(edges[ediE].MDDLabelNode, resultEdge.MDDLabelNode));
                                         edgeInserted = true;
                                         break;
                                     }
@@ -261,15 +261,15 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
             for (int edge1Index = 0; edge1Index < node1Edges.Count; edge1Index++) {
                 for (int edge2Index = 0; edge2Index < node2Edges.Count; edge2Index++) {
                     if (ParentSddGraph.LevelInHierarchy > 1) {
-                        DDNode<SDDEdge> intersectionResult = node1Edges[edge1Index].SDDLabelNode.Level.Intersect(node1Edges[edge1Index].SDDLabelNode, node2Edges[edge2Index].SDDLabelNode);
-                        if (intersectionResult != intersectionResult.Level.ParentSddGraph.TerminalSddLevel.TerminalZero) {
+                        DDNode<SDDEdge> intersectionResult = ((SDDLevel)node1Edges[edge1Index].SDDLabelNode.Level).Intersect(node1Edges[edge1Index].SDDLabelNode, node2Edges[edge2Index].SDDLabelNode);
+                        if (intersectionResult != ((SDDLevel)intersectionResult.Level).ParentSddGraph.TerminalSddLevel.TerminalZero) {
                             DDNode<SDDEdge> SDDResult = LowerSddLevel.Union(node1Edges[edge1Index].Node, node2Edges[edge2Index].Node);
-                            if (SDDResult != SDDResult.Level.ParentSddGraph.TerminalSddLevel.TerminalZero) {
+                            if (SDDResult != ((SDDLevel)SDDResult.Level).ParentSddGraph.TerminalSddLevel.TerminalZero) {
                                 SDDEdge resultEdge = SDDEdge.Create(SDDResult, intersectionResult);
                                 bool edgeInserted = false;
                                 for (int ediE = 0; ediE < edges.Count; ediE++) {
                                     if (edges[ediE].Node == resultEdge.Node) {
-                                        edges[ediE] = SDDEdge.Create(edges[ediE].Node, edges[ediE].SDDLabelNode.Level.Union(edges[ediE].SDDLabelNode, resultEdge.SDDLabelNode));
+                                        edges[ediE] = SDDEdge.Create(edges[ediE].Node, ((SDDLevel)edges[ediE].SDDLabelNode.Level).Union(edges[ediE].SDDLabelNode, resultEdge.SDDLabelNode));
                                         edgeInserted = true;
                                         ValidateEdgeList(edges);
                                         break;
@@ -279,22 +279,22 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
                                     edges.Add(resultEdge);
                                     ValidateEdgeList(edges);
                                 }
-                                DDNode<SDDEdge> node1Diff = node1Edges[edge1Index].SDDLabelNode.Level.Minus(node1Edges[edge1Index].SDDLabelNode, intersectionResult);
+                                DDNode<SDDEdge> node1Diff = ((SDDLevel)node1Edges[edge1Index].SDDLabelNode.Level).Minus(node1Edges[edge1Index].SDDLabelNode, intersectionResult);
                                 node1Edges[edge1Index] = SDDEdge.Create(node1Edges[edge1Index].Node, node1Diff);
-                                DDNode<SDDEdge> node2Diff = node2Edges[edge2Index].SDDLabelNode.Level.Minus(node2Edges[edge2Index].SDDLabelNode, intersectionResult);
+                                DDNode<SDDEdge> node2Diff = ((SDDLevel)node2Edges[edge2Index].SDDLabelNode.Level).Minus(node2Edges[edge2Index].SDDLabelNode, intersectionResult);
                                 node2Edges[edge2Index] = SDDEdge.Create(node2Edges[edge2Index].Node, node2Diff);
                             }
                         }
                     } else {
-                        DDNode<MDDEdge> intersectionResult = node1Edges[edge1Index].MDDLabelNode.Level.Intersect(node1Edges[edge1Index].MDDLabelNode, node2Edges[edge2Index].MDDLabelNode);
-                        if (intersectionResult != intersectionResult.Level.ParentMddGraph.TerminalMddLevel.TerminalZero) {
+                        DDNode<MDDEdge> intersectionResult = ((MDDLevel)node1Edges[edge1Index].MDDLabelNode.Level).Intersect(node1Edges[edge1Index].MDDLabelNode, node2Edges[edge2Index].MDDLabelNode);
+                        if (intersectionResult != ((MDDLevel)intersectionResult.Level).ParentMddGraph.TerminalMddLevel.TerminalZero) {
                             DDNode<SDDEdge> SDDResult = LowerSddLevel.Union(node1Edges[edge1Index].Node, node2Edges[edge2Index].Node);
-                            if (SDDResult != SDDResult.Level.ParentSddGraph.TerminalSddLevel.TerminalZero) {
+                            if (SDDResult != ((SDDLevel)SDDResult.Level).ParentSddGraph.TerminalSddLevel.TerminalZero) {
                                 SDDEdge resultEdge = SDDEdge.Create(SDDResult, intersectionResult);
                                 bool edgeInserted = false;
                                 for (int ediE = 0; ediE < edges.Count; ediE++) {
                                     if (edges[ediE].Node == resultEdge.Node) {
-                                        edges[ediE] = SDDEdge.Create(edges[ediE].Node, edges[ediE].MDDLabelNode.Level.Union(edges[ediE].MDDLabelNode, resultEdge.MDDLabelNode));
+                                        edges[ediE] = SDDEdge.Create(edges[ediE].Node, ((MDDLevel)edges[ediE].MDDLabelNode.Level).Union(edges[ediE].MDDLabelNode, resultEdge.MDDLabelNode));
                                         edgeInserted = true;
                                         ValidateEdgeList(edges);
                                         break;
@@ -304,9 +304,9 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
                                     edges.Add(resultEdge);
                                     ValidateEdgeList(edges);
                                 }
-                                DDNode<MDDEdge> node1Diff = node1Edges[edge1Index].MDDLabelNode.Level.Minus(node1Edges[edge1Index].MDDLabelNode, intersectionResult);
+                                DDNode<MDDEdge> node1Diff = ((MDDLevel)node1Edges[edge1Index].MDDLabelNode.Level).Minus(node1Edges[edge1Index].MDDLabelNode, intersectionResult);
                                 node1Edges[edge1Index] = SDDEdge.Create(node1Edges[edge1Index].Node, node1Diff);
-                                DDNode<MDDEdge> node2Diff = node2Edges[edge2Index].MDDLabelNode.Level.Minus(node2Edges[edge2Index].MDDLabelNode, intersectionResult);
+                                DDNode<MDDEdge> node2Diff = ((MDDLevel)node2Edges[edge2Index].MDDLabelNode.Level).Minus(node2Edges[edge2Index].MDDLabelNode, intersectionResult);
                                 node2Edges[edge2Index] = SDDEdge.Create(node2Edges[edge2Index].Node, node2Diff);
                             }
                         }
@@ -318,7 +318,7 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
                         bool edgeInserted = false;
                         for (int ediE = 0; ediE < edges.Count; ediE++) {
                             if (edges[ediE].Node == node1Edges[edge1Index].Node) {
-                                edges[ediE] = SDDEdge.Create(edges[ediE].Node, edges[ediE].SDDLabelNode.Level.Union(edges[ediE].SDDLabelNode, node1Edges[edge1Index].SDDLabelNode));
+                                edges[ediE] = SDDEdge.Create(edges[ediE].Node, ((SDDLevel)edges[ediE].SDDLabelNode.Level).Union(edges[ediE].SDDLabelNode, node1Edges[edge1Index].SDDLabelNode));
                                 edgeInserted = true;
                                 ValidateEdgeList(edges);
                                 break;
@@ -334,7 +334,7 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
                         bool edgeInserted = false;
                         for (int ediE = 0; ediE < edges.Count; ediE++) {
                             if (edges[ediE].Node == node1Edges[edge1Index].Node) {
-                                edges[ediE] = SDDEdge.Create(edges[ediE].Node, edges[ediE].MDDLabelNode.Level.Union(edges[ediE].MDDLabelNode, node1Edges[edge1Index].MDDLabelNode));
+                                edges[ediE] = SDDEdge.Create(edges[ediE].Node, ((MDDLevel)edges[ediE].MDDLabelNode.Level).Union(edges[ediE].MDDLabelNode, node1Edges[edge1Index].MDDLabelNode));
                                 edgeInserted = true;
                                 ValidateEdgeList(edges);
                                 break;
@@ -355,7 +355,7 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
                         bool edgeInserted = false;
                         for (int ediE = 0; ediE < edges.Count; ediE++) {
                             if (edges[ediE].Node == node2Edges[edge2Index].Node) {
-                                edges[ediE] = SDDEdge.Create(edges[ediE].Node, edges[ediE].SDDLabelNode.Level.Union(edges[ediE].SDDLabelNode, node2Edges[edge2Index].SDDLabelNode));
+                                edges[ediE] = SDDEdge.Create(edges[ediE].Node, ((SDDLevel)edges[ediE].SDDLabelNode.Level).Union(edges[ediE].SDDLabelNode, node2Edges[edge2Index].SDDLabelNode));
                                 edgeInserted = true;
                                 ValidateEdgeList(edges);
                                 break;
@@ -373,7 +373,7 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
                         bool edgeInserted = false;
                         for (int ediE = 0; ediE < edges.Count; ediE++) {
                             if (edges[ediE].Node == node2Edges[edge2Index].Node) {
-                                edges[ediE] = SDDEdge.Create(edges[ediE].Node, edges[ediE].MDDLabelNode.Level.Union(edges[ediE].MDDLabelNode, node2Edges[edge2Index].MDDLabelNode));
+                                edges[ediE] = SDDEdge.Create(edges[ediE].Node, ((MDDLevel)edges[ediE].MDDLabelNode.Level).Union(edges[ediE].MDDLabelNode, node2Edges[edge2Index].MDDLabelNode));
                                 edgeInserted = true;
                                 ValidateEdgeList(edges);
                                 break;
@@ -472,16 +472,16 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
                             if (node1Edges[edge1Index].SDDLabelNode == node2Edges[edge2Index].SDDLabelNode) {
 
                                 node1Edges[edge1Index] = SDDEdge.Create(ParentSddGraph.TerminalSddLevel.TerminalZero,
-                                    node1Edges[edge1Index].SDDLabelNode.Level.ParentSddGraph.TerminalSddLevel.TerminalZero
+                                    ((SDDLevel)node1Edges[edge1Index].SDDLabelNode.Level).ParentSddGraph.TerminalSddLevel.TerminalZero
                                     );
                                 continue;
                             }
                         }
                         {
-                            DDNode<SDDEdge> intersectionResult = node1Edges[edge1Index].SDDLabelNode.Level.Intersect(node1Edges[edge1Index].SDDLabelNode, node2Edges[edge2Index].SDDLabelNode);
-                            if (intersectionResult != intersectionResult.Level.ParentSddGraph.TerminalSddLevel.TerminalZero) {
+                            DDNode<SDDEdge> intersectionResult = ((SDDLevel)node1Edges[edge1Index].SDDLabelNode.Level).Intersect(node1Edges[edge1Index].SDDLabelNode, node2Edges[edge2Index].SDDLabelNode);
+                            if (intersectionResult != ((SDDLevel)intersectionResult.Level).ParentSddGraph.TerminalSddLevel.TerminalZero) {
                                 DDNode<SDDEdge> SDDResult = LowerSddLevel.Minus(node1Edges[edge1Index].Node, node2Edges[edge2Index].Node);
-                                if (SDDResult != SDDResult.Level.ParentSddGraph.TerminalSddLevel.TerminalZero) {
+                                if (SDDResult != ((SDDLevel)SDDResult.Level).ParentSddGraph.TerminalSddLevel.TerminalZero) {
                                     SDDEdge resultEdge = SDDEdge.Create(SDDResult, intersectionResult);
                                     // Adding new edge to the list of the edges.
                                     bool edgeInserted = false;
@@ -490,7 +490,7 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
                                         // If we found such then make the union of the edges, othervise add a new edge to
                                         // the list.
                                         if (edges[ediE].Node == resultEdge.Node) {
-                                            edges[ediE] = SDDEdge.Create(edges[ediE].Node, edges[ediE].SDDLabelNode.Level.Union(edges[ediE].SDDLabelNode, resultEdge.SDDLabelNode));
+                                            edges[ediE] = SDDEdge.Create(edges[ediE].Node, ((SDDLevel)edges[ediE].SDDLabelNode.Level).Union(edges[ediE].SDDLabelNode, resultEdge.SDDLabelNode));
                                             edgeInserted = true;
                                             ValidateEdgeList(edges);
                                             break;
@@ -500,7 +500,7 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
                                         edges.Add(resultEdge);
                                         ValidateEdgeList(edges);
                                     }
-                                    node1Edges[edge1Index] = SDDEdge.Create(node1Edges[edge1Index].Node, node1Edges[edge1Index].SDDLabelNode.Level.Minus(node1Edges[edge1Index].SDDLabelNode, intersectionResult));
+                                    node1Edges[edge1Index] = SDDEdge.Create(node1Edges[edge1Index].Node, ((SDDLevel)node1Edges[edge1Index].SDDLabelNode.Level).Minus(node1Edges[edge1Index].SDDLabelNode, intersectionResult));
                                 }
                             }
                         }
@@ -508,21 +508,21 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
                         if (node1Edges[edge1Index].Node == node2Edges[edge2Index].Node) {
                             if (node1Edges[edge1Index].MDDLabelNode == node2Edges[edge2Index].MDDLabelNode) {
                                 node1Edges[edge1Index] = SDDEdge.Create(ParentSddGraph.TerminalSddLevel.TerminalZero,
-                                    node1Edges[edge1Index].MDDLabelNode.Level.ParentMddGraph.TerminalMddLevel.TerminalZero
+                                    ((MDDLevel)node1Edges[edge1Index].MDDLabelNode.Level).ParentMddGraph.TerminalMddLevel.TerminalZero
                                     );
                                 continue;
                             }
                         }
                         {
-                            DDNode<MDDEdge> intersectionResult = node1Edges[edge1Index].MDDLabelNode.Level.Intersect(node1Edges[edge1Index].MDDLabelNode, node2Edges[edge2Index].MDDLabelNode);
-                            if (intersectionResult != intersectionResult.Level.ParentMddGraph.TerminalMddLevel.TerminalZero) {
+                            DDNode<MDDEdge> intersectionResult = ((MDDLevel)node1Edges[edge1Index].MDDLabelNode.Level).Intersect(node1Edges[edge1Index].MDDLabelNode, node2Edges[edge2Index].MDDLabelNode);
+                            if (intersectionResult != ((MDDLevel)intersectionResult.Level).ParentMddGraph.TerminalMddLevel.TerminalZero) {
                                 DDNode<SDDEdge> SDDResult = LowerSddLevel.Minus(node1Edges[edge1Index].Node, node2Edges[edge2Index].Node);
-                                if (SDDResult != SDDResult.Level.ParentSddGraph.TerminalSddLevel.TerminalZero) {
+                                if (SDDResult != ((SDDLevel)SDDResult.Level).ParentSddGraph.TerminalSddLevel.TerminalZero) {
                                     SDDEdge resultEdge = SDDEdge.Create(SDDResult, intersectionResult);
                                     bool edgeInserted = false;
                                     for (int ediE = 0; ediE < edges.Count; ediE++) {
                                         if (edges[ediE].Node == resultEdge.Node) {
-                                            edges[ediE] = SDDEdge.Create(edges[ediE].Node, edges[ediE].MDDLabelNode.Level.Union(edges[ediE].MDDLabelNode, resultEdge.MDDLabelNode));
+                                            edges[ediE] = SDDEdge.Create(edges[ediE].Node, ((MDDLevel)edges[ediE].MDDLabelNode.Level).Union(edges[ediE].MDDLabelNode, resultEdge.MDDLabelNode));
                                             edgeInserted = true;
                                             ValidateEdgeList(edges);
                                             break;
@@ -532,7 +532,7 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
                                         edges.Add(resultEdge);
                                         ValidateEdgeList(edges);
                                     }
-                                    node1Edges[edge1Index] = SDDEdge.Create(node1Edges[edge1Index].Node, node1Edges[edge1Index].MDDLabelNode.Level.Minus(node1Edges[edge1Index].MDDLabelNode, intersectionResult));
+                                    node1Edges[edge1Index] = SDDEdge.Create(node1Edges[edge1Index].Node, ((MDDLevel)node1Edges[edge1Index].MDDLabelNode.Level).Minus(node1Edges[edge1Index].MDDLabelNode, intersectionResult));
                                 }
                             }
                         }
@@ -546,7 +546,7 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
                         bool edgeInserted = false;
                         for (int ediE = 0; ediE < edges.Count; ediE++) {
                             if (edges[ediE].Node == node1Edges[edge1Index].Node) {
-                                edges[ediE] = SDDEdge.Create(edges[ediE].Node, edges[ediE].SDDLabelNode.Level.Union(edges[ediE].SDDLabelNode, node1Edges[edge1Index].SDDLabelNode));
+                                edges[ediE] = SDDEdge.Create(edges[ediE].Node, ((SDDLevel)edges[ediE].SDDLabelNode.Level).Union(edges[ediE].SDDLabelNode, node1Edges[edge1Index].SDDLabelNode));
                                 edgeInserted = true;
                                 ValidateEdgeList(edges);
                                 break;
@@ -564,7 +564,7 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
                         bool edgeInserted = false;
                         for (int ediE = 0; ediE < edges.Count; ediE++) {
                             if (edges[ediE].Node == node1Edges[edge1Index].Node) {
-                                edges[ediE] = SDDEdge.Create(edges[ediE].Node, edges[ediE].MDDLabelNode.Level.Union(edges[ediE].MDDLabelNode, node1Edges[edge1Index].MDDLabelNode));
+                                edges[ediE] = SDDEdge.Create(edges[ediE].Node, ((MDDLevel)edges[ediE].MDDLabelNode.Level).Union(edges[ediE].MDDLabelNode, node1Edges[edge1Index].MDDLabelNode));
                                 edgeInserted = true;
                                 ValidateEdgeList(edges);
                                 break;
