@@ -500,8 +500,8 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
                                         edges.Add(resultEdge);
                                         ValidateEdgeList(edges);
                                     }
-                                    node1Edges[edge1Index] = SDDEdge.Create(node1Edges[edge1Index].Node, ((SDDLevel)node1Edges[edge1Index].SDDLabelNode.Level).Minus(node1Edges[edge1Index].SDDLabelNode, intersectionResult));
                                 }
+                                node1Edges[edge1Index] = SDDEdge.Create(node1Edges[edge1Index].Node, ((SDDLevel)node1Edges[edge1Index].SDDLabelNode.Level).Minus(node1Edges[edge1Index].SDDLabelNode, intersectionResult));
                             }
                         }
                     } else {
@@ -532,8 +532,8 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
                                         edges.Add(resultEdge);
                                         ValidateEdgeList(edges);
                                     }
-                                    node1Edges[edge1Index] = SDDEdge.Create(node1Edges[edge1Index].Node, ((MDDLevel)node1Edges[edge1Index].MDDLabelNode.Level).Minus(node1Edges[edge1Index].MDDLabelNode, intersectionResult));
                                 }
+                                node1Edges[edge1Index] = SDDEdge.Create(node1Edges[edge1Index].Node, ((MDDLevel)node1Edges[edge1Index].MDDLabelNode.Level).Minus(node1Edges[edge1Index].MDDLabelNode, intersectionResult));
                             }
                         }
                     }
