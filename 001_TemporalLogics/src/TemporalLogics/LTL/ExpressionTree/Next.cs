@@ -43,7 +43,7 @@ namespace ZetaModelChecker.TemporalLogics.LTL.ExpressionTree {
                 return false;
             }
             var other = (Next)obj;
-            return Weak == other.Weak;
+            return Weak == other.Weak && Operand.Equals(other.Operand);
         }
 
         public override int Precedence => 160;

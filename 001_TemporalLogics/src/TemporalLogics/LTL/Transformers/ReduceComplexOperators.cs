@@ -3,6 +3,8 @@ using ZetaModelChecker.TemporalLogics.LTL.ExpressionTree;
 
 namespace ZetaModelChecker.TemporalLogics.LTL.Transformers {
     public class ReduceComplexOperators : Boolean.Transformers.ReduceComplexOperators, ILtlVisitor<Expression> {
+        protected override Boolean.Transformers.NegateRecursively Negator => new NegateRecursively();
+
         public Expression Visit(Next expression) {
             return new Next(expression.Operand.Accept(this), expression.Weak);
         }

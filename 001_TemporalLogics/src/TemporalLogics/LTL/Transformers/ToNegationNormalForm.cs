@@ -3,8 +3,12 @@ using ZetaModelChecker.TemporalLogics.LTL.ExpressionTree;
 
 namespace ZetaModelChecker.TemporalLogics.LTL.Transformers {
     public class ToNegationNormalForm : Boolean.Transformers.ToNegationNormalForm, ILtlVisitor<Expression> {
+        protected override Boolean.Transformers.NegateRecursively Negator => new NegateRecursively();
+
+        protected override Boolean.Transformers.ReduceComplexOperators Reducer => new ReduceComplexOperators();
+
         public Expression Visit(Next expression) {
-            return new Next(expression.Operand.Accept(this));
+            return new Next(expression.Operand.Accept(this), expression.Weak);
         }
 
         public Expression Visit(Future expression) {

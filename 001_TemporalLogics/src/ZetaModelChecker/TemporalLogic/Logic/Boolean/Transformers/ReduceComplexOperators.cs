@@ -11,6 +11,11 @@ namespace ZetaModelChecker.TemporalLogics.Boolean.Transformers
     public class ReduceComplexOperators : ErrorBaseVisitor<Expression>, IBooleanVisitor<Expression>
     {
         /// <summary>
+        /// The visitor that negates operands; the LTL transformers hand in their own.
+        /// </summary>
+        protected virtual NegateRecursively Negator => new NegateRecursively();
+
+        /// <summary>
         /// Implements overriding of ErrorBaseVisitor.Visit for AtomicProposition.
         /// </summary>
         /// <param name="expression">AtomicProposition</param>
@@ -58,8 +63,8 @@ namespace ZetaModelChecker.TemporalLogics.Boolean.Transformers
         public Expression Visit(Xor expression)
         {
             return new Or(
-                    new And(expression.LeftOperand.Accept(new NegateRecursively()), expression.RightOperand), 
-                    new And(expression.LeftOperand, expression.RightOperand.Accept(new NegateRecursively()))
+                    new And(expression.LeftOperand.Accept(Negator), expression.RightOperand), 
+                    new And(expression.LeftOperand, expression.RightOperand.Accept(Negator))
                    ); 
         }
 
@@ -70,7 +75,7 @@ namespace ZetaModelChecker.TemporalLogics.Boolean.Transformers
         /// <returns>Expression</returns>
         public Expression Visit(Implication expression)
         {
-            return new Or(expression.LeftOperand.Accept(new NegateRecursively()), expression.RightOperand);
+            return new Or(expression.LeftOperand.Accept(Negator), expression.RightOperand);
         }
 
         /// <summary>
@@ -82,7 +87,7 @@ namespace ZetaModelChecker.TemporalLogics.Boolean.Transformers
         {
             return new Or(
                   new And(expression.LeftOperand, expression.RightOperand),
-                  new And(expression.LeftOperand.Accept(new NegateRecursively()), expression.RightOperand.Accept(new NegateRecursively())));
+                  new And(expression.LeftOperand.Accept(Negator), expression.RightOperand.Accept(Negator)));
         }
     }
 }

@@ -11,6 +11,12 @@ namespace ZetaModelChecker.TemporalLogics.Boolean.Transformers
     public class ToNegationNormalForm : ErrorBaseVisitor<Expression>, IBooleanVisitor<Expression>
     {
         /// <summary>
+        /// The visitor that negates operands; the LTL transformers hand in their own.
+        /// </summary>
+        protected virtual NegateRecursively Negator => new NegateRecursively();
+        protected virtual ReduceComplexOperators Reducer => new ReduceComplexOperators();
+
+        /// <summary>
         /// Implements overriding of ErrorBaseVisitor.Visit for AtomicProposition.
         /// </summary>
         /// <param name="expression">AtomicProposition</param>
@@ -27,7 +33,7 @@ namespace ZetaModelChecker.TemporalLogics.Boolean.Transformers
         /// <returns>Expression</returns>
         public Expression Visit(Negation expression)
         {
-            return expression.Operand.Accept(new NegateRecursively()).Accept(this);
+            return expression.Operand.Accept(Negator).Accept(this);
         }
 
         /// <summary>
@@ -57,7 +63,7 @@ namespace ZetaModelChecker.TemporalLogics.Boolean.Transformers
         /// <returns>Expression</returns>
         public Expression Visit(Xor expression)
         {
-            return expression.Accept(new ReduceComplexOperators()).Accept(this);
+            return expression.Accept(Reducer).Accept(this);
         }
 
         /// <summary>
@@ -67,7 +73,7 @@ namespace ZetaModelChecker.TemporalLogics.Boolean.Transformers
         /// <returns>Expression</returns>
         public Expression Visit(Implication expression)
         {
-            return expression.Accept(new ReduceComplexOperators()).Accept(this);
+            return expression.Accept(Reducer).Accept(this);
         }
 
         /// <summary>
@@ -77,7 +83,7 @@ namespace ZetaModelChecker.TemporalLogics.Boolean.Transformers
         /// <returns>Expression</returns>
         public Expression Visit(Equivalence expression)
         {
-            return expression.Accept(new ReduceComplexOperators()).Accept(this);
+            return expression.Accept(Reducer).Accept(this);
         }
 
     }
