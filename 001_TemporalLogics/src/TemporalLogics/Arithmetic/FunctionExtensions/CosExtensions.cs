@@ -54,7 +54,7 @@ namespace ZetaModelChecker.TemporalLogics.Arithmetic.FunctionExtensions
             CosFunction cosFunction = function as CosFunction;
             if (cosFunction == null) throw new ArgumentException("Given function is not a cos function", "function");
 
-            return System.Linq.Expressions.Expression.Call(typeof(Math).GetMethod("Cos", new Type[] { typeof(double) }), cosFunction.Parameter.Accept(compiler).Key).DoubleResult();
+            return System.Linq.Expressions.Expression.Call(typeof(Math).GetMethod("Cos", new Type[] { typeof(double) }), cosFunction.Parameter.Accept(compiler).Key.ConvertToDouble()).DoubleResult();
         }
         #endregion
 

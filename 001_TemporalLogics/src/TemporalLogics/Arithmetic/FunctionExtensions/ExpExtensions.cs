@@ -88,7 +88,7 @@ namespace ZetaModelChecker.TemporalLogics.Arithmetic.FunctionExtensions
             ExpFunction expFunction = function as ExpFunction;
             if (expFunction == null) throw new ArgumentException("Given function is not an exp function", "function");
 
-            return System.Linq.Expressions.Expression.Call(typeof(Math).GetMethod("Exp", new Type[] { typeof(double) }), expFunction.Parameter.Accept(compiler).Key).DoubleResult();
+            return System.Linq.Expressions.Expression.Call(typeof(Math).GetMethod("Exp", new Type[] { typeof(double) }), expFunction.Parameter.Accept(compiler).Key.ConvertToDouble()).DoubleResult();
         }
         #endregion
     }

@@ -113,11 +113,11 @@ namespace ZetaModelChecker.TemporalLogics.Arithmetic.FunctionExtensions
             LogFunction logFunction = function as LogFunction;
             if (logFunction == null) throw new ArgumentException("Given function is not a logarithm function", "function");
             if (logFunction.Base is ConstantEulersNumber)
-                return System.Linq.Expressions.Expression.Call(typeof(Math).GetMethod("Log", new Type[] { typeof(double) }), logFunction.Value.Accept(compiler).Key).DoubleResult();
+                return System.Linq.Expressions.Expression.Call(typeof(Math).GetMethod("Log", new Type[] { typeof(double) }), logFunction.Value.Accept(compiler).Key.ConvertToDouble()).DoubleResult();
             if (logFunction.Base is ConstantIntegerValue && (logFunction.Base as ConstantIntegerValue).Equals(10))
-                return System.Linq.Expressions.Expression.Call(typeof(Math).GetMethod("Log10", new Type[] { typeof(double) }), logFunction.Value.Accept(compiler).Key).DoubleResult();
+                return System.Linq.Expressions.Expression.Call(typeof(Math).GetMethod("Log10", new Type[] { typeof(double) }), logFunction.Value.Accept(compiler).Key.ConvertToDouble()).DoubleResult();
 
-            return System.Linq.Expressions.Expression.Call(typeof(Math).GetMethod("Log", new Type[] { typeof(double), typeof(double) }), logFunction.Value.Accept(compiler).Key, logFunction.Base.Accept(compiler).Key).DoubleResult();
+            return System.Linq.Expressions.Expression.Call(typeof(Math).GetMethod("Log", new Type[] { typeof(double), typeof(double) }), logFunction.Value.Accept(compiler).Key.ConvertToDouble(), logFunction.Base.Accept(compiler).Key.ConvertToDouble()).DoubleResult();
         }
         #endregion
     }

@@ -57,7 +57,7 @@ namespace ZetaModelChecker.TemporalLogics.Arithmetic.FunctionExtensions
             }
 
             return System.Linq.Expressions.Expression.Call(typeof(Math).GetMethod("Sin", new Type[] { typeof(double) }),
-                                   sin.Parameter.Accept(compiler).Key)
+                                   sin.Parameter.Accept(compiler).Key.ConvertToDouble())
                              .DoubleResult();
         }
 
