@@ -54,7 +54,7 @@ namespace ZetaModelChecker.Tests
             var negationNormal = formula.Accept(new BooleanTransformers.ToNegationNormalForm());
             var disjunctive = formula.Accept(new BooleanTransformers.ToDisjunctNormalForm());
 
-            Assert.Equal("((!a | b) | (c ^ d))", reduced.ToString());
+            Assert.Equal("((!a | b) | ((!c & d) | (c & !d)))", reduced.ToString());
             Assert.Equal("((!a | b) | ((!c & d) | (c & !d)))", negationNormal.ToString());
             foreach (var assignment in Assignments("a", "b", "c", "d"))
             {
@@ -67,6 +67,8 @@ namespace ZetaModelChecker.Tests
 
             var conjunctionOfDisjunction = new And(new Or(P("a"), P("b")), P("c"));
             Assert.Equal("((a & c) | (b & c))", conjunctionOfDisjunction.Accept(new BooleanTransformers.ToDisjunctNormalForm()).ToString());
+            Assert.Equal("(!a & !b)", new Negation(new Or(P("a"), P("b"))).Accept(new BooleanTransformers.ToDisjunctNormalForm()).ToString());
+            Assert.Equal("(!a | (!b & !c))", new Negation(new And(P("a"), new Or(P("b"), P("c")))).Accept(new BooleanTransformers.ToDisjunctNormalForm()).ToString());
             Assert.Throws<InvalidVisitorException>(() => new Globally(P("a")).Accept(new BooleanTransformers.NegateRecursively()));
         }
 
@@ -138,7 +140,8 @@ namespace ZetaModelChecker.Tests
             var reduce = new LtlTransformers.ReduceComplexOperators();
             Assert.Equal("(false R p)", LtlParser.Parse("G p").Accept(reduce).ToString());
             Assert.Equal("(true U p)", LtlParser.Parse("F p").Accept(reduce).ToString());
-            Assert.Equal(new Or(new Globally(new Placeholder("a", true)), P("b")), LtlParser.Parse("F a -> b").Accept(reduce));
+            Assert.Equal("((false R !a) | b)", LtlParser.Parse("F a -> b").Accept(reduce).ToString());
+            Assert.Equal("(false R (!req | (true U ack)))", LtlParser.Parse("G(req -> F ack)").Accept(reduce).ToString());
             Assert.Equal(new Next(P("a"), true), LtlParser.Parse("wX a").Accept(reduce));
         }
 

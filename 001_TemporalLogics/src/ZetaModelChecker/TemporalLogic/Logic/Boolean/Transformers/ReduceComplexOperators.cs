@@ -65,7 +65,7 @@ namespace ZetaModelChecker.TemporalLogics.Boolean.Transformers
             return new Or(
                     new And(expression.LeftOperand.Accept(Negator), expression.RightOperand), 
                     new And(expression.LeftOperand, expression.RightOperand.Accept(Negator))
-                   ); 
+                   ).Accept(this); 
         }
 
         /// <summary>
@@ -75,7 +75,7 @@ namespace ZetaModelChecker.TemporalLogics.Boolean.Transformers
         /// <returns>Expression</returns>
         public Expression Visit(Implication expression)
         {
-            return new Or(expression.LeftOperand.Accept(Negator), expression.RightOperand);
+            return new Or(expression.LeftOperand.Accept(Negator), expression.RightOperand).Accept(this);
         }
 
         /// <summary>
@@ -87,7 +87,7 @@ namespace ZetaModelChecker.TemporalLogics.Boolean.Transformers
         {
             return new Or(
                   new And(expression.LeftOperand, expression.RightOperand),
-                  new And(expression.LeftOperand.Accept(Negator), expression.RightOperand.Accept(Negator)));
+                  new And(expression.LeftOperand.Accept(Negator), expression.RightOperand.Accept(Negator))).Accept(this);
         }
     }
 }

@@ -27,7 +27,7 @@ namespace ZetaModelChecker.TemporalLogics.Boolean.Transformers
         /// <returns>Expression</returns>
         public Expression Visit(Negation expression)
         {
-            return new Negation(expression.Operand.Accept(this));
+            return expression.Operand.Accept(new NegateRecursively()).Accept(this);
         }
 
         /// <summary>
