@@ -127,6 +127,8 @@ namespace ZetaModelChecker.Tests
             Assert.Equal(1.0 / 3, third.ToDouble());
             var e = EvaluateHighPrecisionConstantExpressionsVisitor.ReduceExpressionToHighPrecision(ConstantProvider.HighPrecision.E(), EContext.ForPrecision(200));
             Assert.StartsWith("2.71828182845904523536028747135266", e.ToString());
+            Assert.Equal(0, EInteger.FromInt32(3).Pow(40).CompareTo(EvaluateHighPrecisionConstantExpressionsVisitor.ReduceExpressionToHighPrecision(
+                HighPrecisionArithmeticParser.HighPrecisionParse("3^40"), EContext.ForPrecision(128)).ToEInteger()));
             Assert.Same(ConstantEulersNumber.Instance, ConstantProvider.Double.E());
             Assert.IsType<ConstantBigNumberValue>(ConstantProvider.HighPrecision.Value(0.5));
             Assert.IsType<ConstantIntegerValue>(ConstantProvider.Double.Value(3));

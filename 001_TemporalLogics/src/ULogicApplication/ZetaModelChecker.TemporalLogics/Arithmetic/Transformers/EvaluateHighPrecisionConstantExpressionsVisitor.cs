@@ -63,7 +63,7 @@ namespace ZetaModelChecker.TemporalLogics.Arithmetic.Transformers
 
         protected override ConstantValue PowerConstantValues(ConstantValue val1, ConstantValue val2)
         {
-            return CreateConstantValue(EFloat.FromDouble(Math.Pow(val1.GetBigNumberValue().ToDouble(), val2.GetBigNumberValue().ToDouble())));
+            return CreateConstantValue(val1.GetBigNumberValue().Pow(val2.GetBigNumberValue(), precisionContext));
         }
 
         protected override ConstantValue CreateConstantValue(int val)
