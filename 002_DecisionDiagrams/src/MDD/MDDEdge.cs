@@ -21,8 +21,7 @@ namespace ZetaModelChecker.DecisionDiagrams.MDD
 
         public static MDDEdge Create(DDNode<MDDEdge> node)
         {
-            MDDEdge edge = new MDDEdge(node);
-            return edge;
+            return new MDDEdge(node);
         }
 
         public override bool Equals(object obj)

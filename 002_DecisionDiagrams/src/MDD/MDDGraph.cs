@@ -53,7 +53,7 @@ namespace ZetaModelChecker.DecisionDiagrams.MDD
         {
             get
             {
-                return this.levels[(this.levels.Count) - 1];
+                return this.levels[this.levels.Count - 1];
             }
         }
 

@@ -35,7 +35,7 @@ namespace ZetaModelChecker.DecisionDiagrams.MDD
                 if (this.lowerLevel != value)
                 {
                     MDDLevel temp = this.lowerLevel;
-                    this.levelNumber = -1;
+                    this.levelNumber = LEVEL_NOT_SET;
                     this.lowerLevel = value;
 
                     if (temp != null)

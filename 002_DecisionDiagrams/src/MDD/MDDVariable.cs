@@ -295,12 +295,12 @@ namespace ZetaModelChecker.DecisionDiagrams.MDD
 
 		private void InvalidateIntersectionCache()
 		{
-			unionCache.Clear();
+			intersectionCache.Clear();
 		}
 
 		private void InvalidateUnionCache()
 		{
-			intersectionCache.Clear();
+			unionCache.Clear();
 		}
 
 		private void InvalidateMinusCache()

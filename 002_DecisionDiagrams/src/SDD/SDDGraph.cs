@@ -89,10 +89,10 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
 			SDDLevel oldLevel = terminalLevel;
 			for (int i = 1; i <= numberOfVariables; i++)
 			{
-				SDDVariable sld = new SDDVariable(this);
-				sld.LowerSddLevel = oldLevel;
-				levels.Add(sld);
-				oldLevel = sld;
+				SDDVariable variable = new SDDVariable(this);
+				variable.LowerSddLevel = oldLevel;
+				levels.Add(variable);
+				oldLevel = variable;
 			}
 		}
 

@@ -35,7 +35,7 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
 				if (lowerLevel != value)
 				{
 					SDDLevel oldLowerLevel = lowerLevel;
-					this.levelNumber = -1;
+					this.levelNumber = LEVEL_NOT_SET;
 					this.lowerLevel = value;
 					if (oldLowerLevel != null)
 					{

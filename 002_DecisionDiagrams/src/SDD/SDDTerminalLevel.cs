@@ -135,8 +135,7 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
             }
             else if (!node1.IsTerminal)
             {
-                SDDVariable variable = (SDDVariable)node1.Level;
-                return variable.Minus(node1, node2);
+                return ((SDDVariable)node1.Level).Minus(node1, node2);
             }
             else if (!node2.IsTerminal)
             {

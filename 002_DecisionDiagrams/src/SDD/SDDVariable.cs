@@ -95,9 +95,9 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
             }
 
             // See if the node pair is in the cache, and if so, return the result.
-            NodeNodeUnorderedPair<SDDEdge> unorderdPair = new NodeNodeUnorderedPair<SDDEdge>(node1, node2);
+            NodeNodeUnorderedPair<SDDEdge> unorderedPair = new NodeNodeUnorderedPair<SDDEdge>(node1, node2);
             DDNode<SDDEdge> resultInCache;
-            if (intersectionCache.TryGetValue(unorderdPair, out resultInCache)) {
+            if (intersectionCache.TryGetValue(unorderedPair, out resultInCache)) {
                 return resultInCache;
             }
 
@@ -125,12 +125,12 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
                                 SDDEdge resultEdge = SDDEdge.Create(SDDResult, intersectionResult);
                                 // Adding new edge to the list of the edges.
                                 bool edgeInserted = false;
-                                for (int ediE = 0; ediE < edges.Count && !edgeInserted; ediE++) {
+                                for (int existingEdgeIndex = 0; existingEdgeIndex < edges.Count && !edgeInserted; existingEdgeIndex++) {
                                     // Try to find same destination edge in the list of edges.
                                     // If we found such then make the union of the edges, othervise add a new edge to
                                     // the list.
-                                    if (edges[ediE].Node == resultEdge.Node) {
-                                        edges[ediE] = SDDEdge.Create(edges[ediE].Node, ((SDDLevel)edges[ediE].SDDLabelNode.Level).Union(edges[ediE].SDDLabelNode, resultEdge.SDDLabelNode));
+                                    if (edges[existingEdgeIndex].Node == resultEdge.Node) {
+                                        edges[existingEdgeIndex] = SDDEdge.Create(edges[existingEdgeIndex].Node, ((SDDLevel)edges[existingEdgeIndex].SDDLabelNode.Level).Union(edges[existingEdgeIndex].SDDLabelNode, resultEdge.SDDLabelNode));
                                         edgeInserted = true;
                                         break;
                                     }
@@ -147,9 +147,9 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
                             if (SDDResult != ((SDDLevel)SDDResult.Level).ParentSddGraph.TerminalSddLevel.TerminalZero) {
                                 SDDEdge resultEdge = SDDEdge.Create(SDDResult, intersectionResult);
                                 bool edgeInserted = false;
-                                for (int ediE = 0; ediE < edges.Count && !edgeInserted; ediE++) {
-                                    if (edges[ediE].Node == resultEdge.Node) {
-                                        edges[ediE] = SDDEdge.Create(edges[ediE].Node, ((MDDLevel)edges[ediE].MDDLabelNode.Level).Union(edges[ediE].MDDLabelNode, resultEdge.MDDLabelNode));
+                                for (int existingEdgeIndex = 0; existingEdgeIndex < edges.Count && !edgeInserted; existingEdgeIndex++) {
+                                    if (edges[existingEdgeIndex].Node == resultEdge.Node) {
+                                        edges[existingEdgeIndex] = SDDEdge.Create(edges[existingEdgeIndex].Node, ((MDDLevel)edges[existingEdgeIndex].MDDLabelNode.Level).Union(edges[existingEdgeIndex].MDDLabelNode, resultEdge.MDDLabelNode));
                                         edgeInserted = true;
                                         break;
                                     }
@@ -167,7 +167,7 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
             // If there is no result in the intersect than return that node is
             // Empty node.
             if (edges.Count == 0) {
-                intersectionCache.Add(unorderdPair, ParentSddGraph.TerminalSddLevel.TerminalZero);
+                intersectionCache.Add(unorderedPair, ParentSddGraph.TerminalSddLevel.TerminalZero);
                 return ParentSddGraph.TerminalSddLevel.TerminalZero;
             }
 
@@ -182,12 +182,12 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
                 }
             }
             if (resultNode.OutgoingEdges.Count == 0) {
-                intersectionCache.Add(unorderdPair, ParentSddGraph.TerminalSddLevel.TerminalZero);
+                intersectionCache.Add(unorderedPair, ParentSddGraph.TerminalSddLevel.TerminalZero);
                 return ParentSddGraph.TerminalSddLevel.TerminalZero;
             }
 
             resultNode = CheckIn(resultNode, false);
-            intersectionCache.Add(unorderdPair, resultNode);
+            intersectionCache.Add(unorderedPair, resultNode);
 
             ValidateNode(resultNode);
 
@@ -242,9 +242,9 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
                 return node1;
             }
 
-            NodeNodeUnorderedPair<SDDEdge> unorderdPair = new NodeNodeUnorderedPair<SDDEdge>(node1, node2);
+            NodeNodeUnorderedPair<SDDEdge> unorderedPair = new NodeNodeUnorderedPair<SDDEdge>(node1, node2);
             DDNode<SDDEdge> resultInCache;
-            if (unionCache.TryGetValue(unorderdPair, out resultInCache)) {
+            if (unionCache.TryGetValue(unorderedPair, out resultInCache)) {
                 return resultInCache;
             }
 
@@ -267,9 +267,9 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
                             if (SDDResult != ((SDDLevel)SDDResult.Level).ParentSddGraph.TerminalSddLevel.TerminalZero) {
                                 SDDEdge resultEdge = SDDEdge.Create(SDDResult, intersectionResult);
                                 bool edgeInserted = false;
-                                for (int ediE = 0; ediE < edges.Count; ediE++) {
-                                    if (edges[ediE].Node == resultEdge.Node) {
-                                        edges[ediE] = SDDEdge.Create(edges[ediE].Node, ((SDDLevel)edges[ediE].SDDLabelNode.Level).Union(edges[ediE].SDDLabelNode, resultEdge.SDDLabelNode));
+                                for (int existingEdgeIndex = 0; existingEdgeIndex < edges.Count; existingEdgeIndex++) {
+                                    if (edges[existingEdgeIndex].Node == resultEdge.Node) {
+                                        edges[existingEdgeIndex] = SDDEdge.Create(edges[existingEdgeIndex].Node, ((SDDLevel)edges[existingEdgeIndex].SDDLabelNode.Level).Union(edges[existingEdgeIndex].SDDLabelNode, resultEdge.SDDLabelNode));
                                         edgeInserted = true;
                                         ValidateEdgeList(edges);
                                         break;
@@ -292,9 +292,9 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
                             if (SDDResult != ((SDDLevel)SDDResult.Level).ParentSddGraph.TerminalSddLevel.TerminalZero) {
                                 SDDEdge resultEdge = SDDEdge.Create(SDDResult, intersectionResult);
                                 bool edgeInserted = false;
-                                for (int ediE = 0; ediE < edges.Count; ediE++) {
-                                    if (edges[ediE].Node == resultEdge.Node) {
-                                        edges[ediE] = SDDEdge.Create(edges[ediE].Node, ((MDDLevel)edges[ediE].MDDLabelNode.Level).Union(edges[ediE].MDDLabelNode, resultEdge.MDDLabelNode));
+                                for (int existingEdgeIndex = 0; existingEdgeIndex < edges.Count; existingEdgeIndex++) {
+                                    if (edges[existingEdgeIndex].Node == resultEdge.Node) {
+                                        edges[existingEdgeIndex] = SDDEdge.Create(edges[existingEdgeIndex].Node, ((MDDLevel)edges[existingEdgeIndex].MDDLabelNode.Level).Union(edges[existingEdgeIndex].MDDLabelNode, resultEdge.MDDLabelNode));
                                         edgeInserted = true;
                                         ValidateEdgeList(edges);
                                         break;
@@ -316,9 +316,9 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
                 if (ParentSddGraph.LevelInHierarchy > 1) {
                     if (!node1Edges[edge1Index].IsEmpty) {
                         bool edgeInserted = false;
-                        for (int ediE = 0; ediE < edges.Count; ediE++) {
-                            if (edges[ediE].Node == node1Edges[edge1Index].Node) {
-                                edges[ediE] = SDDEdge.Create(edges[ediE].Node, ((SDDLevel)edges[ediE].SDDLabelNode.Level).Union(edges[ediE].SDDLabelNode, node1Edges[edge1Index].SDDLabelNode));
+                        for (int existingEdgeIndex = 0; existingEdgeIndex < edges.Count; existingEdgeIndex++) {
+                            if (edges[existingEdgeIndex].Node == node1Edges[edge1Index].Node) {
+                                edges[existingEdgeIndex] = SDDEdge.Create(edges[existingEdgeIndex].Node, ((SDDLevel)edges[existingEdgeIndex].SDDLabelNode.Level).Union(edges[existingEdgeIndex].SDDLabelNode, node1Edges[edge1Index].SDDLabelNode));
                                 edgeInserted = true;
                                 ValidateEdgeList(edges);
                                 break;
@@ -332,9 +332,9 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
                 } else {
                     if (!node1Edges[edge1Index].IsEmpty) {
                         bool edgeInserted = false;
-                        for (int ediE = 0; ediE < edges.Count; ediE++) {
-                            if (edges[ediE].Node == node1Edges[edge1Index].Node) {
-                                edges[ediE] = SDDEdge.Create(edges[ediE].Node, ((MDDLevel)edges[ediE].MDDLabelNode.Level).Union(edges[ediE].MDDLabelNode, node1Edges[edge1Index].MDDLabelNode));
+                        for (int existingEdgeIndex = 0; existingEdgeIndex < edges.Count; existingEdgeIndex++) {
+                            if (edges[existingEdgeIndex].Node == node1Edges[edge1Index].Node) {
+                                edges[existingEdgeIndex] = SDDEdge.Create(edges[existingEdgeIndex].Node, ((MDDLevel)edges[existingEdgeIndex].MDDLabelNode.Level).Union(edges[existingEdgeIndex].MDDLabelNode, node1Edges[edge1Index].MDDLabelNode));
                                 edgeInserted = true;
                                 ValidateEdgeList(edges);
                                 break;
@@ -353,9 +353,9 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
                 for (int edge2Index = 0; edge2Index < node2Edges.Count; edge2Index++) {
                     if (!node2Edges[edge2Index].IsEmpty) {
                         bool edgeInserted = false;
-                        for (int ediE = 0; ediE < edges.Count; ediE++) {
-                            if (edges[ediE].Node == node2Edges[edge2Index].Node) {
-                                edges[ediE] = SDDEdge.Create(edges[ediE].Node, ((SDDLevel)edges[ediE].SDDLabelNode.Level).Union(edges[ediE].SDDLabelNode, node2Edges[edge2Index].SDDLabelNode));
+                        for (int existingEdgeIndex = 0; existingEdgeIndex < edges.Count; existingEdgeIndex++) {
+                            if (edges[existingEdgeIndex].Node == node2Edges[edge2Index].Node) {
+                                edges[existingEdgeIndex] = SDDEdge.Create(edges[existingEdgeIndex].Node, ((SDDLevel)edges[existingEdgeIndex].SDDLabelNode.Level).Union(edges[existingEdgeIndex].SDDLabelNode, node2Edges[edge2Index].SDDLabelNode));
                                 edgeInserted = true;
                                 ValidateEdgeList(edges);
                                 break;
@@ -371,9 +371,9 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
                 for (int edge2Index = 0; edge2Index < node2Edges.Count; edge2Index++) {
                     if (!node2Edges[edge2Index].IsEmpty) {
                         bool edgeInserted = false;
-                        for (int ediE = 0; ediE < edges.Count; ediE++) {
-                            if (edges[ediE].Node == node2Edges[edge2Index].Node) {
-                                edges[ediE] = SDDEdge.Create(edges[ediE].Node, ((MDDLevel)edges[ediE].MDDLabelNode.Level).Union(edges[ediE].MDDLabelNode, node2Edges[edge2Index].MDDLabelNode));
+                        for (int existingEdgeIndex = 0; existingEdgeIndex < edges.Count; existingEdgeIndex++) {
+                            if (edges[existingEdgeIndex].Node == node2Edges[edge2Index].Node) {
+                                edges[existingEdgeIndex] = SDDEdge.Create(edges[existingEdgeIndex].Node, ((MDDLevel)edges[existingEdgeIndex].MDDLabelNode.Level).Union(edges[existingEdgeIndex].MDDLabelNode, node2Edges[edge2Index].MDDLabelNode));
                                 edgeInserted = true;
                                 ValidateEdgeList(edges);
                                 break;
@@ -403,7 +403,7 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
                 throw new Exception("Something went wrong");
             }
             resultNode = CheckIn(resultNode, false);
-            unionCache.Add(unorderdPair, resultNode);
+            unionCache.Add(unorderedPair, resultNode);
 
             ValidateNode(resultNode);
 
@@ -485,12 +485,12 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
                                     SDDEdge resultEdge = SDDEdge.Create(SDDResult, intersectionResult);
                                     // Adding new edge to the list of the edges.
                                     bool edgeInserted = false;
-                                    for (int ediE = 0; ediE < edges.Count; ediE++) {
+                                    for (int existingEdgeIndex = 0; existingEdgeIndex < edges.Count; existingEdgeIndex++) {
                                         // Try to find same destination edge in the list of edges.
                                         // If we found such then make the union of the edges, othervise add a new edge to
                                         // the list.
-                                        if (edges[ediE].Node == resultEdge.Node) {
-                                            edges[ediE] = SDDEdge.Create(edges[ediE].Node, ((SDDLevel)edges[ediE].SDDLabelNode.Level).Union(edges[ediE].SDDLabelNode, resultEdge.SDDLabelNode));
+                                        if (edges[existingEdgeIndex].Node == resultEdge.Node) {
+                                            edges[existingEdgeIndex] = SDDEdge.Create(edges[existingEdgeIndex].Node, ((SDDLevel)edges[existingEdgeIndex].SDDLabelNode.Level).Union(edges[existingEdgeIndex].SDDLabelNode, resultEdge.SDDLabelNode));
                                             edgeInserted = true;
                                             ValidateEdgeList(edges);
                                             break;
@@ -520,9 +520,9 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
                                 if (SDDResult != ((SDDLevel)SDDResult.Level).ParentSddGraph.TerminalSddLevel.TerminalZero) {
                                     SDDEdge resultEdge = SDDEdge.Create(SDDResult, intersectionResult);
                                     bool edgeInserted = false;
-                                    for (int ediE = 0; ediE < edges.Count; ediE++) {
-                                        if (edges[ediE].Node == resultEdge.Node) {
-                                            edges[ediE] = SDDEdge.Create(edges[ediE].Node, ((MDDLevel)edges[ediE].MDDLabelNode.Level).Union(edges[ediE].MDDLabelNode, resultEdge.MDDLabelNode));
+                                    for (int existingEdgeIndex = 0; existingEdgeIndex < edges.Count; existingEdgeIndex++) {
+                                        if (edges[existingEdgeIndex].Node == resultEdge.Node) {
+                                            edges[existingEdgeIndex] = SDDEdge.Create(edges[existingEdgeIndex].Node, ((MDDLevel)edges[existingEdgeIndex].MDDLabelNode.Level).Union(edges[existingEdgeIndex].MDDLabelNode, resultEdge.MDDLabelNode));
                                             edgeInserted = true;
                                             ValidateEdgeList(edges);
                                             break;
@@ -544,9 +544,9 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
                 for (int edge1Index = 0; edge1Index < node1Edges.Count; edge1Index++) {
                     if (!node1Edges[edge1Index].IsEmpty) {
                         bool edgeInserted = false;
-                        for (int ediE = 0; ediE < edges.Count; ediE++) {
-                            if (edges[ediE].Node == node1Edges[edge1Index].Node) {
-                                edges[ediE] = SDDEdge.Create(edges[ediE].Node, ((SDDLevel)edges[ediE].SDDLabelNode.Level).Union(edges[ediE].SDDLabelNode, node1Edges[edge1Index].SDDLabelNode));
+                        for (int existingEdgeIndex = 0; existingEdgeIndex < edges.Count; existingEdgeIndex++) {
+                            if (edges[existingEdgeIndex].Node == node1Edges[edge1Index].Node) {
+                                edges[existingEdgeIndex] = SDDEdge.Create(edges[existingEdgeIndex].Node, ((SDDLevel)edges[existingEdgeIndex].SDDLabelNode.Level).Union(edges[existingEdgeIndex].SDDLabelNode, node1Edges[edge1Index].SDDLabelNode));
                                 edgeInserted = true;
                                 ValidateEdgeList(edges);
                                 break;
@@ -562,9 +562,9 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
                 for (int edge1Index = 0; edge1Index < node1Edges.Count; edge1Index++) {
                     if (!node1Edges[edge1Index].IsEmpty) {
                         bool edgeInserted = false;
-                        for (int ediE = 0; ediE < edges.Count; ediE++) {
-                            if (edges[ediE].Node == node1Edges[edge1Index].Node) {
-                                edges[ediE] = SDDEdge.Create(edges[ediE].Node, ((MDDLevel)edges[ediE].MDDLabelNode.Level).Union(edges[ediE].MDDLabelNode, node1Edges[edge1Index].MDDLabelNode));
+                        for (int existingEdgeIndex = 0; existingEdgeIndex < edges.Count; existingEdgeIndex++) {
+                            if (edges[existingEdgeIndex].Node == node1Edges[edge1Index].Node) {
+                                edges[existingEdgeIndex] = SDDEdge.Create(edges[existingEdgeIndex].Node, ((MDDLevel)edges[existingEdgeIndex].MDDLabelNode.Level).Union(edges[existingEdgeIndex].MDDLabelNode, node1Edges[edge1Index].MDDLabelNode));
                                 edgeInserted = true;
                                 ValidateEdgeList(edges);
                                 break;
@@ -619,11 +619,11 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
         }
 
         private void InvalidateIntersectionCache() {
-            unionCache.Clear();
+            intersectionCache.Clear();
         }
 
         private void InvalidateUnionCache() {
-            intersectionCache.Clear();
+            unionCache.Clear();
         }
 
         private void InvalidateMinusCache() {
