@@ -31,7 +31,7 @@ namespace ZetaModelChecker.TemporalLogics.Arithmetic.ExpressionTree
 			var arithmeticVisitor = visitor as IArithmeticVisitor<TResult>;
 			if (arithmeticVisitor != null) return Accept(arithmeticVisitor);
 
-			return visitor.Visit(this as BinaryOperator);
+			return visitor.Visit(this);
 		}
 
 		protected override bool Equals(BinaryOperator other)

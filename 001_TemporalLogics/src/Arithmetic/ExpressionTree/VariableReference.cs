@@ -21,7 +21,7 @@ namespace ZetaModelChecker.TemporalLogics.Arithmetic.ExpressionTree
 			var arithmeticVisitor = visitor as IArithmeticVisitor<TResult>;
 			if (arithmeticVisitor != null) return Accept(arithmeticVisitor);
 
-			return visitor.Visit(this as Expression);
+			return visitor.Visit(this);
 		}
 
 		public TResult Accept<TResult>(IArithmeticVisitor<TResult> visitor)

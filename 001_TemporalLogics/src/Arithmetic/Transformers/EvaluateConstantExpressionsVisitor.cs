@@ -448,9 +448,7 @@ namespace ZetaModelChecker.TemporalLogics.Arithmetic.Transformers
             var res = new Subtract(left, right);
             if (left is ConstantValue && right is ConstantValue)
             {
-                var lftCst = left as ConstantValue;
-                var rgtCst = right as ConstantValue;
-                return SubtractConstantValues(lftCst, rgtCst);
+                return SubtractConstantValues((ConstantValue)left, (ConstantValue)right);
             }
             if(left.Equals(right))
             {
@@ -458,34 +456,33 @@ namespace ZetaModelChecker.TemporalLogics.Arithmetic.Transformers
             }
             if (right is ConstantValue)
             {
-                var right1 = right as ConstantValue;
-                return new Add(left, NegateConstantValue(right1));
+                return new Add(left, NegateConstantValue((ConstantValue)right));
             }
             if (left is ConstantValue)
             {
-                var left1 = left as ConstantValue;
+                var leftKnown = left as ConstantValue;
                 if (right is Add)
                 {
-                    var right1 = right as Add;
-                    if (right1.LeftOperand is ConstantValue)
-                        return new Subtract(SubtractConstantValues(left1, (ConstantValue)right1.LeftOperand), right1.RightOperand).Accept(this);
-                    if (right1.RightOperand is ConstantValue)
-                        return new Subtract(SubtractConstantValues(left1, (ConstantValue)right1.RightOperand), right1.LeftOperand).Accept(this);
+                    var add = right as Add;
+                    if (add.LeftOperand is ConstantValue)
+                        return new Subtract(SubtractConstantValues(leftKnown, (ConstantValue)add.LeftOperand), add.RightOperand).Accept(this);
+                    if (add.RightOperand is ConstantValue)
+                        return new Subtract(SubtractConstantValues(leftKnown, (ConstantValue)add.RightOperand), add.LeftOperand).Accept(this);
                     return res;
                 }
                 if (right is Subtract)
                 {
-                    var right1 = right as Subtract;
-                    if (right1.LeftOperand is ConstantValue)
-                        return new Add(SubtractConstantValues(left1, (ConstantValue)right1.LeftOperand), right1.RightOperand).Accept(this);
-                    if (right1.RightOperand is ConstantValue)
-                        return new Subtract(AddConstantValues(left1, (ConstantValue)right1.RightOperand), right1.LeftOperand).Accept(this);
+                    var sub = right as Subtract;
+                    if (sub.LeftOperand is ConstantValue)
+                        return new Add(SubtractConstantValues(leftKnown, (ConstantValue)sub.LeftOperand), sub.RightOperand).Accept(this);
+                    if (sub.RightOperand is ConstantValue)
+                        return new Subtract(AddConstantValues(leftKnown, (ConstantValue)sub.RightOperand), sub.LeftOperand).Accept(this);
                     return res;
                 }
                 if (right is Negate)
                 {
-                    var right1 = right as Negate;
-                    return new Add(left1, right1.Operand).Accept(this);
+                    var negate = right as Negate;
+                    return new Add(leftKnown, negate.Operand).Accept(this);
                 }
             }
             if (left is Add && right is Add)
@@ -650,9 +647,7 @@ namespace ZetaModelChecker.TemporalLogics.Arithmetic.Transformers
 
             if (left is ConstantValue && right is ConstantValue)
             {
-                var lftCst = left as ConstantValue;
-                var rgtCst = right as ConstantValue;
-                return MultiplyConstantValues(lftCst, rgtCst);
+                return MultiplyConstantValues((ConstantValue)left, (ConstantValue)right);
             }
             if (left.Equals(right))
             {
@@ -660,30 +655,29 @@ namespace ZetaModelChecker.TemporalLogics.Arithmetic.Transformers
             }
             if (left is ConstantValue)
             {
-                var left1 = left as ConstantValue;
-                var right1 = right;
-                if (right1 is Add)
+                var leftKnown = left as ConstantValue;
+                if (right is Add)
                 {
-                    var add = right1 as Add;
+                    var add = right as Add;
                     if (add.LeftOperand is ConstantValue)
-                        return new Add(MultiplyConstantValues(left1, (ConstantValue)add.LeftOperand), new Multiply(left1, add.RightOperand).Accept(this)).Accept(this);
+                        return new Add(MultiplyConstantValues(leftKnown, (ConstantValue)add.LeftOperand), new Multiply(leftKnown, add.RightOperand).Accept(this)).Accept(this);
                     if (add.RightOperand is ConstantValue)
-                        return new Add(MultiplyConstantValues(left1, (ConstantValue)add.RightOperand), new Multiply(left1, add.LeftOperand).Accept(this)).Accept(this);
+                        return new Add(MultiplyConstantValues(leftKnown, (ConstantValue)add.RightOperand), new Multiply(leftKnown, add.LeftOperand).Accept(this)).Accept(this);
                     return res;
                 }
-                if (right1 is Subtract)
+                if (right is Subtract)
                 {
-                    var sub = right1 as Subtract;
+                    var sub = right as Subtract;
                     if (sub.LeftOperand is ConstantValue)
-                        return new Subtract(MultiplyConstantValues(left1, (ConstantValue)sub.LeftOperand), new Multiply(left1, sub.RightOperand).Accept(this)).Accept(this);
+                        return new Subtract(MultiplyConstantValues(leftKnown, (ConstantValue)sub.LeftOperand), new Multiply(leftKnown, sub.RightOperand).Accept(this)).Accept(this);
                     if (sub.RightOperand is ConstantValue)
-                        return new Subtract(new Multiply(left1, sub.LeftOperand).Accept(this), MultiplyConstantValues(left1, (ConstantValue)sub.RightOperand)).Accept(this);
+                        return new Subtract(new Multiply(leftKnown, sub.LeftOperand).Accept(this), MultiplyConstantValues(leftKnown, (ConstantValue)sub.RightOperand)).Accept(this);
                     return res;
                 }
-                if (right1 is Negate)
+                if (right is Negate)
                 {
-                    var neg = right1 as Negate;
-                    return new Multiply(NegateConstantValue((ConstantValue)left1), neg.Operand).Accept(this);
+                    var neg = right as Negate;
+                    return new Multiply(NegateConstantValue(leftKnown), neg.Operand).Accept(this);
                 }
                 return res;
             }
@@ -700,9 +694,7 @@ namespace ZetaModelChecker.TemporalLogics.Arithmetic.Transformers
 			var right = expression.RightOperand.Accept<Expression>(this);
 			if (left is ConstantValue && right is ConstantValue)
 			{
-				var lftCst = left as ConstantValue;
-				var rgtCst = right as ConstantValue;
-				return DivideConstantValues(lftCst, rgtCst);
+				return DivideConstantValues((ConstantValue)left, (ConstantValue)right);
 			}
 			if (right.IsZero())
 				throw new DivideByZeroException($"Divided by zero: ({left}) / ({right})");
@@ -715,9 +707,7 @@ namespace ZetaModelChecker.TemporalLogics.Arithmetic.Transformers
 			var right = expression.RightOperand.Accept<Expression>(this);
 			if (left is ConstantValue && right is ConstantValue)
 			{
-				var lftCst = left as ConstantValue;
-				var rgtCst = right as ConstantValue;
-				return IntegerDivideConstantValues(lftCst, rgtCst);
+				return IntegerDivideConstantValues((ConstantValue)left, (ConstantValue)right);
 			}
 			return expression.NewInstance(left, right);
 
@@ -729,9 +719,7 @@ namespace ZetaModelChecker.TemporalLogics.Arithmetic.Transformers
 			var right = expression.RightOperand.Accept<Expression>(this);
 			if (left is ConstantValue && right is ConstantValue)
 			{
-				var lftCst = left as ConstantValue;
-				var rgtCst = right as ConstantValue;
-				return PowerConstantValues(lftCst, rgtCst);
+				return PowerConstantValues((ConstantValue)left, (ConstantValue)right);
 			}
 			return expression.NewInstance(left, right);
 		}
