@@ -59,6 +59,7 @@ namespace ZetaModelChecker.Tests
             Assert.Contains("foo", Assert.Throws<InvalidOperationException>(() => Parse("foo(x)")).Message);
             Assert.Throws<InvalidOperationException>(() => Parse("sin(x, y)"));
             Assert.ThrowsAny<Exception>(() => Parse("1 + * 2"));
+            Assert.Contains("$", Assert.ThrowsAny<Exception>(() => Parse("x + 2$")).Message);
         }
 
         [Fact]
@@ -82,6 +83,7 @@ namespace ZetaModelChecker.Tests
             Assert.Equal(0, EFloat.FromString("12345678901234567891").CompareTo(
                 EvaluateHighPrecisionConstantExpressionsVisitor.ReduceExpressionToHighPrecision(sum, EContext.ForPrecision(128))));
             Assert.Same(ConstantBigEulersNumber.Instance, HighPrecisionArithmeticParser.HighPrecisionParse("e"));
+            Assert.Contains("$", Assert.ThrowsAny<Exception>(() => HighPrecisionArithmeticParser.HighPrecisionParse("x + 2$")).Message);
         }
 
         [Fact]
@@ -112,6 +114,8 @@ namespace ZetaModelChecker.Tests
                 new Dictionary<string, int> { { "x", 1 } }, new Dictionary<string, double> { { "x", 1.0 } }, Parse("x")));
             Assert.Contains("Ambiguous", ambiguous.Message);
             Assert.Throws<DivideByZeroException>(() => EvaluateConstantExpressionsVisitor.ReduceExpression(Parse("x / 0")));
+            Assert.Contains("Divided by zero", Assert.Throws<DivideByZeroException>(() => EvaluateConstantExpressionsVisitor.ReduceExpression(Parse("1.5 / 0"))).Message);
+            Assert.Contains("Divided by zero", Assert.Throws<DivideByZeroException>(() => EvaluateConstantExpressionsVisitor.ReduceExpression(Parse("7.5 // 0"))).Message);
             Assert.Contains("couldn't be reduced to a constant value", Assert.Throws<InvalidOperationException>(
                 () => EvaluateConstantExpressionsVisitor.ReduceExpressionToDouble(Parse("z + 1"))).Message);
             Assert.Contains("integer", Assert.Throws<InvalidOperationException>(() => EvaluateConstantExpressionsVisitor.ReduceExpressionToInteger(

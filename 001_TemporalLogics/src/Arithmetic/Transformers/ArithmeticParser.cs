@@ -144,7 +144,10 @@ namespace ZetaModelChecker.TemporalLogics.Arithmetic.Transformers
       {
       using (StringReader sr = new StringReader(expression))
         {
-        ArithmeticExpressionParser parser = new ArithmeticExpressionParser(new CommonTokenStream(new ArithmeticExpressionLexer(new UnbufferedCharStream(sr)) { TokenFactory = new CommonTokenFactory(true) }));
+        ArithmeticExpressionLexer lexer = new ArithmeticExpressionLexer(new UnbufferedCharStream(sr)) { TokenFactory = new CommonTokenFactory(true) };
+        lexer.RemoveErrorListeners();
+        lexer.AddErrorListener(new ThrowExceptionErrorListener());
+        ArithmeticExpressionParser parser = new ArithmeticExpressionParser(new CommonTokenStream(lexer));
         parser.BuildParseTree = true;
         parser.RemoveErrorListeners();
         parser.AddErrorListener(new ThrowExceptionErrorListener());

@@ -692,12 +692,12 @@ namespace ZetaModelChecker.TemporalLogics.Arithmetic.Transformers
 		{
 			var left = expression.LeftOperand.Accept<Expression>(this);
 			var right = expression.RightOperand.Accept<Expression>(this);
+			if (right.IsZero())
+				throw new DivideByZeroException($"Divided by zero: ({left}) / ({right})");
 			if (left is ConstantValue && right is ConstantValue)
 			{
 				return DivideConstantValues((ConstantValue)left, (ConstantValue)right);
 			}
-			if (right.IsZero())
-				throw new DivideByZeroException($"Divided by zero: ({left}) / ({right})");
 			return expression.NewInstance(left, right);
 		}
 
@@ -705,6 +705,8 @@ namespace ZetaModelChecker.TemporalLogics.Arithmetic.Transformers
 		{
 			var left = expression.LeftOperand.Accept<Expression>(this);
 			var right = expression.RightOperand.Accept<Expression>(this);
+			if (right.IsZero())
+				throw new DivideByZeroException($"Divided by zero: ({left}) // ({right})");
 			if (left is ConstantValue && right is ConstantValue)
 			{
 				return IntegerDivideConstantValues((ConstantValue)left, (ConstantValue)right);

@@ -33,6 +33,8 @@ namespace ZetaModelChecker.TemporalLogics.Arithmetic.Transformers
 			using (var input = new StringReader(expression))
 			{
                 var lexer = new ArithmeticExpressionLexer(new UnbufferedCharStream(input)) { TokenFactory = new CommonTokenFactory(true) };
+                lexer.RemoveErrorListeners();
+                lexer.AddErrorListener(new ThrowExceptionErrorListener());
                 var commonTokenStream = new CommonTokenStream(lexer);
                 var parser = new ArithmeticExpressionParser(commonTokenStream)
                 {
