@@ -63,6 +63,9 @@ namespace ZetaModelChecker.Tests
             var union = sdd.TopSddLevel.Union(a, c);
             Assert.Equal(new[] { "1,1,2,0", "2,0,0,1", "2,0,1,1" }, Encodings(union));
             Assert.Equal(new[] { "1,1,2,0" }, Encodings(sdd.TopSddLevel.Minus(union, a)));
+            // an edge without node holds nothing and sorts after the edges with one
+            Assert.True(default(SDDEdge).IsEmpty);
+            Assert.Equal(new[] { 1, -1 }, new[] { default(SDDEdge).CompareTo(a.OutgoingEdges[0]), a.OutgoingEdges[0].CompareTo(default(SDDEdge)) });
             Assert.Equal(new[] { "0,1;1,1|2,0", "2,0|1,1" }, sdd.GetTuplesOrderedMDD(union)
                 .Select(t => string.Join("|", t.Select(label => string.Join(";", labels.GetTuplesOrdered(label).Select(Key)))))
                 .OrderBy(k => k, StringComparer.Ordinal).ToArray());

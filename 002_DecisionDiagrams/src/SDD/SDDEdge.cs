@@ -125,7 +125,7 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
 			if (this.node == null)
 			{
 				if (other.node == null) return 0;
-				else return other.CompareTo(this);
+				else return -other.CompareTo(this);
 			}
 			else
 			{
@@ -142,9 +142,9 @@ namespace ZetaModelChecker.DecisionDiagrams.SDD
 		{
 			get
 			{
-				return mddlabelnode != null ?
+				return node == null || (mddlabelnode != null ?
 					(mddlabelnode == ((MDDLevel)mddlabelnode.Level).ParentMddGraph.TerminalMddLevel.TerminalZero || node == ((SDDLevel)node.Level).ParentSddGraph.TerminalSddLevel.TerminalZero) :
-					(sddlabelnode == ((SDDLevel)sddlabelnode.Level).ParentSddGraph.TerminalSddLevel.TerminalZero || node == ((SDDLevel)node.Level).ParentSddGraph.TerminalSddLevel.TerminalZero);
+					(sddlabelnode == ((SDDLevel)sddlabelnode.Level).ParentSddGraph.TerminalSddLevel.TerminalZero || node == ((SDDLevel)node.Level).ParentSddGraph.TerminalSddLevel.TerminalZero));
 			}
 		}
 
